@@ -16,8 +16,8 @@ namespace JurassicDream
         Vector2 joyObl;
         TouchCollection touchCollection;
 
-        Texture2D joy1Texture, joy2Texture;
-        Vector2 joy1Position, joy2Position, joyHardPosition;
+        protected Texture2D joy1Texture, joy2Texture;
+        protected Vector2 joy1Position, joy2Position, joyHardPosition;
 
         string txt = "";
         public int
@@ -25,12 +25,12 @@ namespace JurassicDream
             maxHeight = 480;
         //zmienne wirtualnego joysticka
         Vector2 joyPos, joyStartPos;
-        GameState.JoyState joyState;
-        bool joyPress;
+        protected GameState.JoyState joyState;
+        protected bool joyPress;
         //zmienne ekranu mobilnego android
         float cx, cy, tx, ty;
 
-        private static class Settings
+        protected static class Settings
         {
             public static float ScreenScale { get; set; }
             public static Vector2 ScreenCenterVector { get; set; }

@@ -1,0 +1,67 @@
+using System;
+using System.Globalization;
+using System.IO;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input.Touch;
+using Xunit;
+using State = JurassicDream.GameState.StateGame;
+
+namespace JurassicDream.Tests
+{
+    public class RuleTests
+    {
+        static readonly Color knob = new Color(0xff, 0xeb, 0x3b);
+
+        [Fact]
+        public void TestScreenDragFromBaseSetsDirection()
+        {
+            using var rig = new Rig(State.Test);
+            rig.Touch(TouchLocationState.Pressed, 80, 400);
+            rig.Frames(1);
+            rig.Touch(TouchLocationState.Moved, 130, 400);
+            rig.Frames(1);
+            Assert.Equal(knob, rig.Pixel(125, 400));
+        }
+
+        [Fact]
+        public void JoystickDeadZoneAndAxisChoice()
+        {
+            using var rig = new Rig(State.Test);
+            rig.Touch(TouchLocationState.Pressed, 80, 400);
+            rig.Frames(1);
+
+            rig.Touch(TouchLocationState.Moved, 88, 403);
+            rig.Frames(1);
+            Assert.NotEqual(knob, rig.Pixel(125, 400));
+            Assert.NotEqual(knob, rig.Pixel(80, 445));
+
+            rig.Touch(TouchLocationState.Moved, 100, 430);
+            rig.Frames(1);
+            Assert.Equal(knob, rig.Pixel(80, 445));
+        }
+
+        [Fact]
+        public void SpriteSheetLoaderParsesFramesInAnyCulture()
+        {
+            using var rig = new Rig(State.Test);
+            string assets = Path.Combine(AppContext.BaseDirectory, "Assets");
+            File.Copy(Path.Combine(assets, "hero0.png"), Path.Combine(assets, "rule.png"), true);
+            File.WriteAllText(Path.Combine(assets, "rule.txt"),
+                "# name;rotated;x;y;w;h;width;height;pivotX;pivotY\n\nrot;1;0;0;20;40;40;20;0.25;0.75\nup;0;64;0;20;40;20;40;0.25;0.75\n");
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("pl-PL");
+            try
+            {
+                var sheet = new SpriteSheetLoader(rig.Content, rig.GraphicsDevice).Load("rule.png");
+                Assert.Equal(new Vector2(5, 10), sheet.Sprite("rot").Origin);
+                Assert.True(sheet.Sprite("rot").IsRotated);
+                Assert.Equal(new Vector2(5, 30), sheet.Sprite("up").Origin);
+                Assert.Equal(new Rectangle(64, 0, 20, 40), sheet.Sprite("up").SourceRectangle);
+            }
+            finally { CultureInfo.CurrentCulture = culture; }
+
+            File.WriteAllText(Path.Combine(assets, "rule.txt"), "bad;0;0;0;20;40;20;40;0.5\n");
+            Assert.Throws<InvalidDataException>(() => new SpriteSheetLoader(rig.Content, rig.GraphicsDevice).Load("rule.png"));
+        }
+    }
+}
