@@ -13,6 +13,7 @@ namespace JurassicDream.Tests
     public class JobTests
     {
         static readonly Color classicHero = new Color(0xe0, 0x40, 0xfb), bit8Hero = new Color(0x00, 0xe5, 0xff);
+        internal static readonly Color knob = new Color(0xff, 0xeb, 0x3b);
 
         static string Output(Action action)
         {
@@ -122,6 +123,17 @@ namespace JurassicDream.Tests
             rig.Touch(TouchLocationState.Pressed, 737, 25);
             rig.Frames(2);
             Assert.Equal(State.MainMenu, GameState.stateGame);
+        }
+
+        [Fact]
+        public void TestScreenDragFromBaseSetsDirection()
+        {
+            using var rig = new Rig(State.Test);
+            rig.Touch(TouchLocationState.Pressed, 80, 400);
+            rig.Frames(1);
+            rig.Touch(TouchLocationState.Moved, 130, 400);
+            rig.Frames(1);
+            Assert.Equal(knob, rig.Pixel(125, 400));
         }
     }
 }

@@ -10,19 +10,6 @@ namespace JurassicDream.Tests
 {
     public class RuleTests
     {
-        static readonly Color knob = new Color(0xff, 0xeb, 0x3b);
-
-        [Fact]
-        public void TestScreenDragFromBaseSetsDirection()
-        {
-            using var rig = new Rig(State.Test);
-            rig.Touch(TouchLocationState.Pressed, 80, 400);
-            rig.Frames(1);
-            rig.Touch(TouchLocationState.Moved, 130, 400);
-            rig.Frames(1);
-            Assert.Equal(knob, rig.Pixel(125, 400));
-        }
-
         [Fact]
         public void JoystickDeadZoneAndAxisChoice()
         {
@@ -32,12 +19,12 @@ namespace JurassicDream.Tests
 
             rig.Touch(TouchLocationState.Moved, 88, 403);
             rig.Frames(1);
-            Assert.NotEqual(knob, rig.Pixel(125, 400));
-            Assert.NotEqual(knob, rig.Pixel(80, 445));
+            Assert.NotEqual(JobTests.knob, rig.Pixel(125, 400));
+            Assert.NotEqual(JobTests.knob, rig.Pixel(80, 445));
 
             rig.Touch(TouchLocationState.Moved, 100, 430);
             rig.Frames(1);
-            Assert.Equal(knob, rig.Pixel(80, 445));
+            Assert.Equal(JobTests.knob, rig.Pixel(80, 445));
         }
 
         [Fact]
