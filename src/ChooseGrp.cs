@@ -133,15 +133,15 @@ namespace JurassicDream
 
         /// <summary>
         /// Each button is a rectangle split into two triangles. It returns 1 for the left
-        /// rectangle, 2 for the right and 0 for no hit. Only Moved touches count, so a tap that
-        /// never moves does not select anything.
+        /// rectangle, 2 for the right and 0 for no hit. Only Pressed touches count, so a picture is
+        /// chosen by a new touch on it.
         /// </summary>
         int TouchSelect()
         {
 
             foreach (TouchLocation touch in touchCollection)
             {
-                if (touch.State == TouchLocationState.Moved)
+                if (touch.State == TouchLocationState.Pressed)
                 {
                     if (PointInTriangle(KG(103f, 205f), KG(103f, 440f), KG(342f, 205f),
                          new Vector2(touch.Position.X, touch.Position.Y)) ||
@@ -152,7 +152,7 @@ namespace JurassicDream
                     }
                 }
 
-                if (touch.State == TouchLocationState.Moved)
+                if (touch.State == TouchLocationState.Pressed)
                 {
                     if (PointInTriangle(KG(458f, 205f), KG(696f, 205f), KG(458f, 440f),
                          new Vector2(touch.Position.X, touch.Position.Y)) ||

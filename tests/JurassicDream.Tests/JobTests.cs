@@ -61,6 +61,10 @@ namespace JurassicDream.Tests
             rig.Touch(TouchLocationState.Pressed, 240, 370);
             rig.Frames(1);
             Assert.Equal(State.ChooseGrp, GameState.stateGame);
+
+            rig.Touch(TouchLocationState.Moved, 240, 370);
+            rig.Frames(3);
+            Assert.Equal(State.ChooseGrp, GameState.stateGame);
         }
 
         [Fact]
@@ -91,7 +95,7 @@ namespace JurassicDream.Tests
         {
             using var rig = new Rig(State.ChooseGrp);
             rig.Touch(TouchLocationState.Pressed, x, 300);
-            string output = Output(() => rig.Frames(2));
+            string output = Output(() => rig.Frames(1));
 
             Assert.Equal(State.GameLevel, GameState.stateGame);
             Assert.Contains("interstitial ad requested", output);
