@@ -123,12 +123,12 @@ namespace JurassicDream
         }
 
         /// <summary>
-        /// Scales design coordinates but leaves out the center offset. Hit areas therefore match
-        /// the drawn image only when the offset is zero.
+        /// Scales design coordinates and adds the center offset, so hit areas match the drawn
+        /// image.
         /// </summary>
         Vector2 KG(float x, float y)
         {
-            return new Vector2(x * Settings.ScreenScale, y * Settings.ScreenScale);
+            return new Vector2(x * Settings.ScreenScale, y * Settings.ScreenScale) + Settings.ScreenCenterVector;
         }
 
         /// <summary>

@@ -28,6 +28,22 @@ namespace JurassicDream.Tests
         }
 
         [Fact]
+        public void StyleChoiceHitAreasFollowTheCentreOffset()
+        {
+            using var rig = new Rig(State.ChooseGrp);
+            var graphics = (GraphicsDeviceManager)rig.Services.GetService<IGraphicsDeviceManager>();
+            graphics.IsFullScreen = false;
+            graphics.PreferredBackBufferWidth = 2400;
+            graphics.PreferredBackBufferHeight = 1080;
+            graphics.ApplyChanges();
+            rig.Frames(1);
+
+            rig.Touch(TouchLocationState.Pressed, 1731, 510);
+            rig.Frames(1);
+            Assert.Equal(State.GameLevel, GameState.stateGame);
+        }
+
+        [Fact]
         public void SpriteSheetLoaderParsesFramesInAnyCulture()
         {
             using var rig = new Rig(State.Test);
