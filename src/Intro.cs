@@ -292,7 +292,7 @@ namespace JurassicDream
 
 
             // puszczenie na MainMenu
-            if (GameState.stateGame == GameState.StateGame.Intro)
+            if (GameState.stateGame == GameState.StateGame.Intro && introStep > 2)
                 if (TouchSelect(new Rectangle((int)button1Position.X, (int)button1Position.Y, (int)(button1Texture.Width * Settings.ScreenScale), (int)(button1Texture.Height * Settings.ScreenScale))))
                     GameState.stateGame = GameState.StateGame.MainMenu;
 

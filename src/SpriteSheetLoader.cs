@@ -49,8 +49,7 @@ namespace JurassicDream
             var dataRows = ReadDataFile(dataFile);
 
             SpriteSheet sheet = new SpriteSheet();
-            // Empty lines and "#" lines are skipped. A blank line in a CRLF file is "\r", which is
-            // not empty, so it fails the column check.
+            // Empty lines and "#" lines are skipped.
             foreach (string[] columns in dataRows
                                         .Where(row => !string.IsNullOrEmpty(row) && !row.StartsWith("#"))
                                         .Select(row => row.Split(';')))
@@ -77,7 +76,7 @@ namespace JurassicDream
                 {
                     s.CopyTo(ms);
                     // On .NET 6, Encoding.Default is UTF-8.
-                    return Encoding.Default.GetString(ms.ToArray()).Split(new[] { '\n' });
+                    return Encoding.Default.GetString(ms.ToArray()).Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
                 }
             }
         }

@@ -181,6 +181,11 @@ namespace JurassicDream
 
                     // The dead zone is 10 logical pixels, which is 22.5 pixels at scale 2.25. The
                     // knob moves 30 logical pixels toward the chosen direction.
+                    if (Math.Abs(joyObl.X) <= 10* Settings.ScreenScale && Math.Abs(joyObl.Y) <= 10* Settings.ScreenScale)
+                    {
+                        joyState = GameState.JoyState.Clear;
+                        joy2Position = joyHardPosition;
+                    }
                     if (joyObl.X > 0 && (Math.Abs(joyObl.X) > 10* Settings.ScreenScale))
                     {
                         if (Math.Abs(joyObl.X) > Math.Abs(joyObl.Y))

@@ -138,6 +138,10 @@ namespace JurassicDream.Tests
             rig.Touch(TouchLocationState.Moved, 130, 400);
             rig.Frames(1);
             Assert.Equal(knob, rig.Pixel(125, 400));
+
+            rig.Touch(TouchLocationState.Moved, 80, 400);
+            rig.Frames(1);
+            Assert.NotEqual(knob, rig.Pixel(125, 400));
         }
     }
 }

@@ -63,6 +63,9 @@ namespace JurassicDream.Tests
             }
             finally { CultureInfo.CurrentCulture = culture; }
 
+            File.WriteAllText(Path.Combine(assets, "rule.txt"), "up;0;64;0;20;40;20;40;0.25;0.75\r\n\r\n");
+            Assert.Equal(new Rectangle(64, 0, 20, 40), new SpriteSheetLoader(rig.Content, rig.GraphicsDevice).Load("rule.png").Sprite("up").SourceRectangle);
+
             File.WriteAllText(Path.Combine(assets, "rule.txt"), "bad;0;0;0;20;40;20;40;0.5\n");
             Assert.Throws<InvalidDataException>(() => new SpriteSheetLoader(rig.Content, rig.GraphicsDevice).Load("rule.png"));
         }
