@@ -51,10 +51,7 @@ namespace JurassicDream
         /// </summary>
         private void SetupScale()
         {
-            float scaleY;
-
-            scaleY = (float)GraphicsDevice.Viewport.Height / (float)maxHeight;
-            Settings.ScreenScale = scaleY;
+            Settings.ScreenScale = (float)GraphicsDevice.Viewport.Height / maxHeight;
 
             var scaledWidth = maxWidth * Settings.ScreenScale;
             var scaledHeight = maxHeight * Settings.ScreenScale;
@@ -147,13 +144,12 @@ namespace JurassicDream
             // onward).
             if (introStep > 2)
             {
-                Vector2 v0;
                 // (682, 7) is in the 800x480 design space and is mapped to the screen with the
                 // same scale and offset as the scenes.
-                v0 = new Vector2(682, 7);
+                Vector2 buttonPosition = new Vector2(682, 7);
                 // The button position is stored in a field so that Update can hit-test against the
                 // position from the most recent Draw. Before the first Draw it is still (0,0).
-                button1Position = v0 * Settings.ScreenScale + Settings.ScreenCenterVector;
+                button1Position = buttonPosition * Settings.ScreenScale + Settings.ScreenCenterVector;
 
                 spriteBatch.Draw(button1Texture,
                     button1Position,
@@ -309,7 +305,7 @@ namespace JurassicDream
                 case 0:
                     {
                         ktScreen = 0;
-                        timeT = (double)1.0f / 60;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 // Scene 0 stays fully visible for one 1.5 s tick before its overlay fades back in.
@@ -322,13 +318,13 @@ namespace JurassicDream
                 case 2:
                     {
                         ktScreen = 0;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 3:
                     {
                         ktScreen = 1;
-                        timeT = (double)1.0f / 60;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 4:
@@ -347,13 +343,13 @@ namespace JurassicDream
                         posY = 80;
 
                         ktScreen = 1;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 6:
                     {
                         ktScreen = 2;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 7:
@@ -370,13 +366,13 @@ namespace JurassicDream
                         posY = 260;
 
                         ktScreen = 2;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 9:
                     {
                         ktScreen = 3;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 10:
@@ -393,13 +389,13 @@ namespace JurassicDream
                         posY = 110;
 
                         ktScreen = 3;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 12:
                     {
                         ktScreen = 4;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 13:
@@ -416,13 +412,13 @@ namespace JurassicDream
                         posY = 300;
 
                         ktScreen = 4;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 15:
                     {
                         ktScreen = 5;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 16:
@@ -439,13 +435,13 @@ namespace JurassicDream
                         posY = 135;
 
                         ktScreen = 5;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 18:
                     {
                         ktScreen = 6;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 19:
@@ -462,13 +458,13 @@ namespace JurassicDream
                         posY = 250;
 
                         ktScreen = 6;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 21:
                     {
                         ktScreen = 7;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 22:
@@ -485,13 +481,13 @@ namespace JurassicDream
                         posY = 100;
 
                         ktScreen = 7;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 24:
                     {
                         ktScreen = 8;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 25:
@@ -508,13 +504,13 @@ namespace JurassicDream
                         posY = 70;
 
                         ktScreen = 8;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 27:
                     {
                         ktScreen = 9;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 28:
@@ -531,13 +527,13 @@ namespace JurassicDream
                         posY = 280;
 
                         ktScreen = 9;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 30:
                     {
                         ktScreen = 10;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 31:
@@ -554,13 +550,13 @@ namespace JurassicDream
                         posY = 280;
 
                         ktScreen = 10;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 33:
                     {
                         ktScreen = 11;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 34:
@@ -577,13 +573,13 @@ namespace JurassicDream
                         posY = 250;
 
                         ktScreen = 11;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 36:
                     {
                         ktScreen = 12;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 37:
@@ -600,13 +596,13 @@ namespace JurassicDream
                         posY = 270;
 
                         ktScreen = 12;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 39:
                     {
                         ktScreen = 13;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 case 40:
@@ -623,7 +619,7 @@ namespace JurassicDream
                         posY = 130;
 
                         ktScreen = 13;
-                        timeT = ((double)1.0f / 60) * 1;
+                        timeT = 1.0 / 60;
                         break;
                     }
                 // Final step. The timed switch has no case 42, so introStep stays here and the
