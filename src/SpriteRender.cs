@@ -5,10 +5,7 @@ namespace JurassicDream
 {
     public class SpriteRender
     {
-        /// <summary>
-        /// This is pi/2 as a float.
-        /// </summary>
-        private const float ClockwiseNinetyDegreeRotation = 1.5707964f;
+        private const float ClockwiseNinetyDegreeRotation = MathHelper.PiOver2;
         private SpriteBatch spriteBatch;
 
         public SpriteRender(SpriteBatch spriteBatch)
