@@ -104,15 +104,15 @@ namespace JurassicDream
         /// </summary>
         bool PointInTriangle(Vector2 A, Vector2 B, Vector2 C, Vector2 P)
         {
-            Vector2 vector1 = C - A;
-            Vector2 vector2 = B - A;
-            Vector2 point3 = P - A;
+            Vector2 vectorAC = C - A;
+            Vector2 vectorAB = B - A;
+            Vector2 vectorAP = P - A;
 
-            float dotCC = Vector2.Dot(vector1, vector1);
-            float dotCB = Vector2.Dot(vector1, vector2);
-            float dotCP = Vector2.Dot(vector1, point3);
-            float dotBB = Vector2.Dot(vector2, vector2);
-            float dotBP = Vector2.Dot(vector2, point3);
+            float dotCC = Vector2.Dot(vectorAC, vectorAC);
+            float dotCB = Vector2.Dot(vectorAC, vectorAB);
+            float dotCP = Vector2.Dot(vectorAC, vectorAP);
+            float dotBB = Vector2.Dot(vectorAB, vectorAB);
+            float dotBP = Vector2.Dot(vectorAB, vectorAP);
 
             float divideFactor = 1 / (dotCC * dotBB - dotCB * dotCB);
 

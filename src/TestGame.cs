@@ -159,7 +159,7 @@ namespace JurassicDream
             // A release anywhere in the left half resets the joystick, even if the press began
             // outside the base.
             if (TouchSelect(new Rectangle(0, 0,
-                (int)GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height),
+                GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height),
                 TouchLocationState.Released, 1))
             {
                 joyPress = false;
@@ -169,7 +169,7 @@ namespace JurassicDream
             }
             
             if (TouchSelect(new Rectangle(0, 0,
-                 (int)GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height),
+                 GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height),
                  TouchLocationState.Moved, 1))
             {
                 // Drags that did not begin on the base are ignored.
