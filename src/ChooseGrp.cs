@@ -43,8 +43,8 @@ namespace JurassicDream
             public static Vector2 ScreenCenterVector { get; set; }
         }
 
-        public int maxWidth = 800;
-        public int maxHeight = 480;
+        public int maxWidth = GameSettings.screenWidth;
+        public int maxHeight = GameSettings.screenHeight;
 
         Texture2D backgroundTexture;
 

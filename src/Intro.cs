@@ -21,8 +21,8 @@ namespace JurassicDream
         Texture2D backTexture;
         Texture2D font1Texture;
 
-        public int maxWidth = 800;
-        public int maxHeight = 480;
+        public int maxWidth = GameSettings.screenWidth;
+        public int maxHeight = GameSettings.screenHeight;
 
         /// <summary>
         /// Holds the scale and offset shared by Draw, Napis and the skip hit-test. They start at

@@ -19,8 +19,8 @@ namespace JurassicDream
 
         Vector2 button1Position, bt1Position, bt2Position;
         public int
-            maxWidth = 800,
-            maxHeight = 480;
+            maxWidth = GameSettings.screenWidth,
+            maxHeight = GameSettings.screenHeight;
 
         TouchCollection touchCollection;
 

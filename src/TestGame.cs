@@ -21,8 +21,8 @@ namespace JurassicDream
 
         string txt = "";
         public int
-            maxWidth = 800,
-            maxHeight = 480;
+            maxWidth = GameSettings.screenWidth,
+            maxHeight = GameSettings.screenHeight;
         //zmienne wirtualnego joysticka
         Vector2 joyPos, joyStartPos;
         protected GameState.JoyState joyState;
