@@ -12,8 +12,5 @@ namespace JurassicDream
         public const int kafelIlHeight = 10;
         
         public const float playerSpeed = 3f;
-        public GameSettings()
-        {
-        }
     }
 }

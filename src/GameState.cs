@@ -30,9 +30,5 @@ namespace JurassicDream
             DownRight,
             DownLeft
         }
-
-        public GameState()
-        {
-        }
     }
 }

@@ -16,9 +16,5 @@ namespace JurassicDream
             Run,
             Ladder
         }
-
-        public HeroAnimState()
-        {
-        }
     }
 }

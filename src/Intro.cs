@@ -87,7 +87,7 @@ namespace JurassicDream
         public void Draw(SpriteBatch spriteBatch, GameTime gameTime)
         {
             GraphicsDevice.Clear(Color.Black);
-            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, null, null, null, null);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend);
             // The scale is recomputed on every draw, so a viewport change is picked up in the next
             // frame.
             SetupScale();
